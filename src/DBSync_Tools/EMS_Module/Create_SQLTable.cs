@@ -37,9 +37,8 @@ namespace SolvoRio.DBSync_Tools.EMS_Module
         private System.ComponentModel.IContainer components = null;
 
         delegate void UpdateUIDelegate(string value);
-        public Create_SQLTable()
+        public Create_SQLTable() : this(false)
         {
-            InitializeComponent();
         }
         /// <summary>
         /// When opened from the home screen the Exit button stays disabled until a run has been

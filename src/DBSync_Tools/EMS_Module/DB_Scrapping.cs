@@ -5,8 +5,6 @@ using DevExpress.XtraEditors;
 using SolvoRio.Library.DBLayer;
 using System.Data.SqlClient;
 using SolvoRio.RA_TableName;
-using SolvoRio.RA_UIControl;
-using SolvoRio.RA_DataLayer;
 using SolvoRio.RA_Global;
 using SolvoRio.RA_HandlingControlsValues;
 

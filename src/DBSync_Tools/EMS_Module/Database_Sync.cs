@@ -1268,8 +1268,8 @@ namespace SolvoRio.DBSync_Tools.EMS_Module
         #region DBSync_Add_Column
         /// <summary>
         /// Adds a column described by an RA_SyncTable. Set_Query must have been called first so
-        /// that Query is filled in. The existence check uses General_Class, while the Sync_Value
-        /// helpers below use CALVIVIO.Check_Table.
+        /// that Query is filled in. The existence check is General_Class.Check_Field_Exist, as in
+        /// the Sync_Value helpers below.
         /// </summary>
         void DBSync_Add_Column(RA_SyncTable _TableStruct, DBLayer_Value _DBLayer)
         {
@@ -1311,7 +1311,7 @@ namespace SolvoRio.DBSync_Tools.EMS_Module
             try
             {
                
-                if (CALVIVIO.Check_Table.Column_Exist(_DBLayer.DBConnect, _Value.Table_Name, _Value.Column_Name) == true)
+                if (General_Class.Check_Field_Exist(_DBLayer.DBConnect, _Value.Table_Name, _Value.Column_Name) == true)
                 {
                     _DBLayer.DBConnect.DBExecuteNonQuery(_Value.Query);
 
@@ -1340,7 +1340,7 @@ namespace SolvoRio.DBSync_Tools.EMS_Module
 
             try
             {
-                if (CALVIVIO.Check_Table.Column_Exist(_DBLayer.DBConnect, _Value.Table_Name, _Value.Column_Name) == false)
+                if (General_Class.Check_Field_Exist(_DBLayer.DBConnect, _Value.Table_Name, _Value.Column_Name) == false)
                 {
                     _DBLayer.DBConnect.DBExecuteNonQuery(_Value.Query);
 
@@ -1368,7 +1368,7 @@ namespace SolvoRio.DBSync_Tools.EMS_Module
 
             try
             {
-                if (CALVIVIO.Check_Table.Column_Exist(_DBLayer.DBConnect, _Value.Table_Name, _Value.Column_Name) == true)
+                if (General_Class.Check_Field_Exist(_DBLayer.DBConnect, _Value.Table_Name, _Value.Column_Name) == true)
                 {
                     _DBLayer.DBConnect.DBExecuteNonQuery(_Value.Query);
 
@@ -1397,7 +1397,7 @@ namespace SolvoRio.DBSync_Tools.EMS_Module
 
             try
             {
-                if (CALVIVIO.Check_Table.Column_Exist(_DBLayer.DBConnect, _Value.Table_Name, _Value.Column_Name) == true)
+                if (General_Class.Check_Field_Exist(_DBLayer.DBConnect, _Value.Table_Name, _Value.Column_Name) == true)
                 {
                     _DBLayer.DBConnect.DBExecuteNonQuery(_Value.Query);
 

@@ -9,8 +9,6 @@ using System.Threading;
 using SolvoRio.RA_TableName;
 using SolvoRio.RA_TableName.EMS_House;
 using SolvoRio.RA_TableName.uCustomsHse;
-using SolvoRio.RA_UIControl;
-using SolvoRio.RA_DataLayer;
 using SolvoRio.RA_Global;
 using SolvoRio.RA_HandlingControlsValues;
 
