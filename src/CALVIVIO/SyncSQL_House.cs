@@ -75,8 +75,7 @@ namespace SolvoRio.CALVIVIO
                                             "[Sender_OnlineID] [nchar] (10) NULL, " +
                                             " [With_eMail] [bit] NULL, " +
                                             "[Recv_eMail] [nchar] (50) NULL, " +
-                                            "[Recv_Name] [nchar] (35) NULL, " +
-                                            "[With_eMail] [bit] NULL " +
+                                            "[Recv_Name] [nchar] (35) NULL " +
                                             ")";
         }
 
