@@ -34,9 +34,9 @@ namespace DBSync_Tests
         public void A_User_Who_Is_Not_An_Administrator_Is_Refused()
         {
             List<string> seen = new List<string>();
-            Action_Of_Menu[] actions = { () => DB_Sync.SQL_Table(frmMain), () => DB_Sync.Create_SQLTable(frmMain) };
-            foreach (Action_Of_Menu action in actions)
-                Drive(() => action(), form =>
+            System.Action[] actions = { () => DB_Sync.SQL_Table(frmMain), () => DB_Sync.Create_SQLTable(frmMain) };
+            foreach (System.Action action in actions)
+                Drive(action, form =>
                 {
                     seen.Add(form.GetType().Name + ": " + form.Text + ": " + Message_Text(form));
                     form.Close();
@@ -48,8 +48,6 @@ namespace DBSync_Tests
                 StringAssert.Contains("Ali, \n\b  you don't have user access right for this option", text);
             }
         }
-
-        delegate void Action_Of_Menu();
 
         [Test]
         public void Auto_Run_Keeps_Exit_Disabled_Until_Sync_Is_Pressed()

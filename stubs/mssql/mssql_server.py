@@ -132,7 +132,7 @@ class Database:
         self.attach(m.group(1))
         return '"%s"."%s"' % (m.group(1), m.group(2))
 
-    def rebuild(self, table, columns, into=None):
+    def rebuild(self, table, columns):
         """Makes table anew from (name, declared type, notnull) columns, keeping the rows."""
         names = ', '.join('"%s"' % c[0] for c in columns)
         spec = ', '.join('"%s" %s%s' % (c[0], c[1], ' NOT NULL' if c[2] else '') for c in columns)
