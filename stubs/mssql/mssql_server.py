@@ -280,17 +280,17 @@ class Handler(socketserver.BaseRequestHandler):
                 env_change(7, bytes([5]) + COLLATION, b'\x00') +
                 struct.pack('<BH', 0xAD, len(loginack)) + loginack + done(0xFD, 0))
 
-    def run(self, sql, params, token):
+    def run(self, sql, params):
         try:
             cursor, rows, count = self.db.execute(sql, params)
         except Exception as exc:
-            return error_token(str(exc)), DONE_ERROR, token
+            return error_token(str(exc)), DONE_ERROR, 0
         out = results(cursor, rows) if cursor else b''
         return out, (DONE_COUNT if count >= 0 else 0), count
 
     def batch(self, data):
         sql = data[struct.unpack('<I', data[:4])[0]:].decode('utf-16-le')
-        out, status, count = self.run(sql, (), 0)
+        out, status, count = self.run(sql, ())
         return out + done(0xFD, status, max(count, 0) if status != DONE_ERROR else 0)
 
     def rpc(self, data):
@@ -306,7 +306,7 @@ class Handler(socketserver.BaseRequestHandler):
         sql = values[0][1]
         params = {name.lstrip('@'): value for name, value in values[2:]}
         sql = outside_strings(sql, lambda part: re.sub(r"@(\w+)", r":\1", part))
-        out, status, count = self.run(sql, params, 0)
+        out, status, count = self.run(sql, params)
         if status == DONE_ERROR:
             return out + done(0xFF, DONE_ERROR | DONE_MORE) + struct.pack('<Bi', 0x79, 0) + done(0xFE, DONE_ERROR)
         return (out + done(0xFF, status | DONE_MORE, max(count, 0)) + struct.pack('<Bi', 0x79, 0) +
