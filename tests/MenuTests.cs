@@ -34,14 +34,14 @@ namespace DBSync_Tests
         public void A_User_Who_Is_Not_An_Administrator_Is_Refused()
         {
             List<string> seen = new List<string>();
-            System.Action[] actions = { () => DB_Sync.SQL_Table(frmMain), () => DB_Sync.Create_SQLTable(frmMain) };
+            System.Action[] actions = { () => DB_Sync.SQL_Table(frmMain), () => DB_Sync.Create_SQLTable(frmMain), () => EMS_Tools.Purge_Records(frmMain) };
             foreach (System.Action action in actions)
                 Drive(action, form =>
                 {
                     seen.Add(form.GetType().Name + ": " + form.Text + ": " + Message_Text(form));
                     form.Close();
                 });
-            Assert.AreEqual(2, seen.Count);
+            Assert.AreEqual(3, seen.Count);
             foreach (string text in seen)
             {
                 StringAssert.Contains("User Account Level", text);
@@ -80,6 +80,7 @@ namespace DBSync_Tests
         [Test]
         public void A_Wrong_Purge_Pin_Is_Refused()
         {
+            Local_User.User_Type = "Administrator";
             string message = null;
             Drive(() => EMS_Tools.Purge_Records(frmMain), form =>
             {

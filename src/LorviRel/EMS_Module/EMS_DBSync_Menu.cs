@@ -4,7 +4,8 @@ using DevExpress.XtraSplashScreen;
 namespace SolvoRio.LorviRel.EMS_Module
 {
     /// <summary>
-    /// Menu action that opens the purge screen. It does not check for an administrator.
+    /// Menu action that opens the purge screen. Like the other database tools it checks for an
+    /// administrator first.
     /// </summary>
     public class EMS_Tools
     {
@@ -13,6 +14,14 @@ namespace SolvoRio.LorviRel.EMS_Module
         /// </summary>
         public static void Purge_Records(object frmMain)
         {
+            if (!SolvoRio.RA_CheckCode.UserAccount.is_Administrator(SolvoRio.RA_UserAccount.Local_User.User_Type))
+            {
+                MessageBox.Show(SolvoRio.RA_UserAccount.Local_User.User_Name + ", \n\b " +
+                                " you don't have user access right for this option ",
+                                "User Account Level ");
+                return;
+            }
+
             Form MDI_Main = (Form)frmMain;
             // The wait form is shown only while the dialog is being built. It is closed before
             // ShowDialog, because the modal dialog would otherwise block its closing.
@@ -21,6 +30,7 @@ namespace SolvoRio.LorviRel.EMS_Module
             Form MyForm = new SolvoRio.DBSync_Tools.EMS_Module.Purge_AllRecord();
             SplashScreenManager.CloseForm(false);
             MyForm.ShowDialog();
+            MyForm.Dispose();
 
         }
     }
@@ -55,6 +65,7 @@ namespace SolvoRio.LorviRel.EMS_Module
                 Form MyForm = new SolvoRio.DBSync_Tools.EMS_Module.Database_Sync();
                 SplashScreenManager.CloseForm(false);
                 MyForm.ShowDialog();
+                MyForm.Dispose();
 
             }
         }//End Sub 
@@ -84,6 +95,7 @@ namespace SolvoRio.LorviRel.EMS_Module
             Form MyForm = new SolvoRio.DBSync_Tools.EMS_Module.Database_Sync(_AutoRun);
             SplashScreenManager.CloseForm(false);
             MyForm.ShowDialog();
+            MyForm.Dispose();
         }//End Sub 
 
         /// <summary>
@@ -109,6 +121,7 @@ namespace SolvoRio.LorviRel.EMS_Module
                 Form MyForm = new SolvoRio.DBSync_Tools.EMS_Module.Create_SQLTable();
                 SplashScreenManager.CloseForm(false);
                 MyForm.ShowDialog();
+                MyForm.Dispose();
 
             }
         }//End Sub 
