@@ -21,6 +21,7 @@ namespace DBSync_Tests
             StringAssert.StartsWith("CREATE TABLE VESSEL_Details (", query.GetQuery_CreateTables("VESSEL_Details"));
             StringAssert.StartsWith("CREATE TABLE StorageLocation (", query.GetQuery_CreateTables("StorageLocation"));
             Assert.AreEqual("", query.GetQuery_CreateTables("NOC_CT"));
+            Assert.AreEqual("", query.GetQuery_CreateTables(""));
             SystemValue.ProjectID = "Other";
             Assert.AreEqual("", query.GetQuery_CreateTables("NOC_CT"));
         }

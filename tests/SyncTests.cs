@@ -44,7 +44,7 @@ namespace DBSync_Tests
             {
                 Call(form, "Begin_Syncronization");
                 foreach (string table in new[] { "EMS_Profile", "EMS_LICENSE", "MFT_NOCHeader", "MFT_NOCAgentBL", "MFTAmend_Header",
-                    "Journey_PortOpr", "TradeDoc_Response", "TradeDoc_RespTrx", "MFT_ControlSCN", "Share_RespStatus" })
+                    "Journey_PortOpr", "NilCargo_JourneySCN", "NilCargo_Resp", "TradeDoc_Response", "TradeDoc_RespTrx", "MFT_ControlSCN", "Share_RespStatus" })
                     Assert.IsTrue(Db.Table_Exists("SystemDB", table), table);
                 foreach (string table in new[] { "Table3Code", "STACode", "CELC_TableForm", "Port_TableID", "ShippingAgent",
                     "VESSEL_Details", "VesselID", "uVesselID", "SCN_Journey", "STATION", "Vessel_Agents", "uCustomsTableID",
@@ -53,6 +53,11 @@ namespace DBSync_Tests
                 Assert.IsFalse(Db.Table_Exists("SystemDB", "NOC_Apply"));
                 Assert.AreEqual(new[] { "CodeID", "Vessel_Name", "Call_Sign", "Vsl_Project", "SMK_VslType" }, Db.Columns("TableDB", "VESSEL_Details"));
                 Assert.AreEqual("datetime", Db.Column_Type("TableDB", "VesselID", "Last_Update"));
+
+                // A second run keeps the dates of the column that is already a date column.
+                Db.Execute("TableDB", "INSERT INTO VesselID (CodeID, Last_Update) VALUES ('V1', '2026-01-02')");
+                Call(form, "Begin_Syncronization");
+                Assert.AreEqual("2026-01-02", Db.Query("TableDB", "SELECT Last_Update FROM VesselID").Single()[0]);
             }
         }
 

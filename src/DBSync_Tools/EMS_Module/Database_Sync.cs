@@ -575,11 +575,9 @@ namespace SolvoRio.DBSync_Tools.EMS_Module
             Sync_Value = RA_DBSync.Add_Column.Char_Value(sTable_Name, "uC_RespTime", "10");
             SQL_AddColumn(Sync_Value, Sync_DBLayer);
 
-            // uC_MFTNo was already added above with size 35. This call is skipped once the column
-            // exists, so the size 50 here never takes effect on a table that passed the first
-            // call.
-            Sync_Value = RA_DBSync.Add_Column.Char_Value(sTable_Name, "uC_MFTNo", "50");
-            SQL_AddColumn(Sync_Value, Sync_DBLayer);
+            // uC_MFTNo was already added above with size 35; it is widened to 50 here.
+            Sync_Value = RA_DBSync.Alter_Column.For_Char(sTable_Name, "uC_MFTNo", "50");
+            SQL_AlterSize(Sync_Value, Sync_DBLayer);
 
 
             #endregion
@@ -831,18 +829,21 @@ namespace SolvoRio.DBSync_Tools.EMS_Module
             Sync_Value = RA_DBSync.Add_Column.Char_Value(sTable_Name, "Vsl_Type", "4");
             SQL_AddColumn(Sync_Value, Sync_DBLayer);
 
-            // The order matters here. Last_Update is dropped first and then added again below as a
-            // date column, so an existing Last_Update column of another type is replaced. Any data
-            // it held is lost on a run where it exists.
+            // The order matters here. Last_Update is dropped first, while it is not yet a date
+            // column, and then added again below as one, so an existing Last_Update column of
+            // another type is replaced once. The data of that old column is lost.
             Sync_Value = RA_DBSync.Drop_Column.All_Type(sTable_Name, "Last_Update");
-            SQL_DropColumn(Sync_Value, Sync_DBLayer);
+            if (General_Class.Check_Field_Type(Sync_DBLayer.DBConnect, sTable_Name, "Last_Update", "datetime") == false)
+            {
+                SQL_DropColumn(Sync_Value, Sync_DBLayer);
+            }
 
             Sync_Value = RA_DBSync.Rename_Column.For_Char(sTable_Name, "Code", "CodeID");
             SQL_RenameColumn(Sync_Value, Sync_DBLayer);
 
             // This runs after the drop above, so the column always exists afterwards. On a later
-            // run the drop removes it again and this adds it back, which means Last_Update values
-            // do not survive a sync.
+            // run it is already a date column and is left alone, so Last_Update values survive a
+            // sync.
             Sync_Value = RA_DBSync.Add_Column.Date_Value(sTable_Name, "Last_Update");
             SQL_AddColumn(Sync_Value, Sync_DBLayer);
 
@@ -989,6 +990,7 @@ namespace SolvoRio.DBSync_Tools.EMS_Module
 
             if (lConn == false)
             {
+                this.iFailed = iFailed + 1;
                 UpdateUI("Failed to open Working DB connection");
                 return;
             }
@@ -1009,10 +1011,18 @@ namespace SolvoRio.DBSync_Tools.EMS_Module
             UpdateUI("+++++++++++++++++++++++++++++++++++++");
             // table
             lConn = Table_DBConnect.Open_DBConnection("TableDB");
-            // In the same way, TableCenter tables are created before Patch_TableCenter alters
-            // their columns.
-            Create_TablesCenter();
-            Patch_TableCenter();
+            if (lConn == false)
+            {
+                this.iFailed = iFailed + 1;
+                UpdateUI("Failed to open TableCenter DB connection");
+            }
+            else
+            {
+                // In the same way, TableCenter tables are created before Patch_TableCenter alters
+                // their columns.
+                Create_TablesCenter();
+                Patch_TableCenter();
+            }
             #endregion
             // The version is recorded after both databases have been patched, even when some steps
             // failed, because nothing here checks iFailed first.
@@ -1140,10 +1150,8 @@ namespace SolvoRio.DBSync_Tools.EMS_Module
             Create_NewTables("Journey_PortOpr", Trx_DBConnect);
             #endregion
 
-            // The SA list also calls this with an empty table name. What that does depends on
-            // Check_Table_Exist and GetQuery_CreateTables.
-            Create_NewTables("", Trx_DBConnect);
-            Create_NewTables("", Trx_DBConnect);
+            Create_NewTables("NilCargo_JourneySCN", Trx_DBConnect);
+            Create_NewTables("NilCargo_Resp", Trx_DBConnect);
 
             #region uCustomsSA
 
@@ -1189,8 +1197,8 @@ namespace SolvoRio.DBSync_Tools.EMS_Module
         #region Create_NewTables()
         /// <summary>
         /// Creates a table from the script returned by GetQuery_CreateTables, but only when the
-        /// table is missing. An existing table counts as a success and is not logged. The result of
-        /// DBExecuteNonQuery is ignored, so only an exception adds to iFailed.
+        /// table is missing. An existing table counts as a success and is not logged. A failed
+        /// statement, thrown or returned as false, adds to iFailed.
         /// </summary>
         void Create_NewTables(string sTable_Name, DBLayer_Connection _DBConnect)
         {
@@ -1202,6 +1210,10 @@ namespace SolvoRio.DBSync_Tools.EMS_Module
                 if (General_Class.Check_Table_Exist(_DBConnect, sTable_Name) == false)
                 {
                     lExcquery = _DBConnect.DBExecuteNonQuery(Query_Class.GetQuery_CreateTables(sTable_Name));
+                    if (lExcquery == false)
+                    {
+                        throw new Exception("Not applied : CREATE TABLE " + sTable_Name);
+                    }
 
 
                     sLog_Text = string.Format(@"--------> Creating : {0} Applied",
@@ -1239,6 +1251,10 @@ namespace SolvoRio.DBSync_Tools.EMS_Module
                 if (General_Class.Check_Table_Exist(_DBConnect, sTable_Name) == false)
                 {
                     lExcquery = _DBConnect.DBExecuteNonQuery(Query_Class.GetQuery_CreateControl(sTable_Name));
+                    if (lExcquery == false)
+                    {
+                        throw new Exception("Not applied : CREATE TABLE " + sTable_Name);
+                    }
 
 
                     sLog_Text = string.Format(@"--------> Creating : {0} Applied",
@@ -1277,12 +1293,14 @@ namespace SolvoRio.DBSync_Tools.EMS_Module
 
             try
             {
-                // DBExecuteNonQuery's return value is ignored in all these helpers, so a statement
-                // that fails without throwing an exception is still counted as a success and
-                // logged as applied.
+                // A statement that fails, whether DBExecuteNonQuery throws or returns false, is
+                // counted as a failure and logged, in all these helpers.
                 if (General_Class.Check_Field_Exist(_DBLayer.DBConnect, _TableStruct.Table_Name, _TableStruct.Column_Name) == false)
                 {
-                    _DBLayer.DBConnect.DBExecuteNonQuery(_TableStruct.Query);
+                    if (_DBLayer.DBConnect.DBExecuteNonQuery(_TableStruct.Query) == false)
+                    {
+                        throw new Exception("Not applied : " + _TableStruct.Query);
+                    }
 
                     sLog_Text = string.Format("----> {0} - Add {1} Patch Applied ",
                                                                                        _TableStruct.Table_Name, _TableStruct.Column_Name);
@@ -1313,7 +1331,10 @@ namespace SolvoRio.DBSync_Tools.EMS_Module
                
                 if (General_Class.Check_Field_Exist(_DBLayer.DBConnect, _Value.Table_Name, _Value.Column_Name) == true)
                 {
-                    _DBLayer.DBConnect.DBExecuteNonQuery(_Value.Query);
+                    if (_DBLayer.DBConnect.DBExecuteNonQuery(_Value.Query) == false)
+                    {
+                        throw new Exception("Not applied : " + _Value.Query);
+                    }
 
                     sLog_Text = string.Format("----> {0} - Drop {1} Patch Applied ",
                                                                                        _Value.Table_Name, _Value.Column_Name);
@@ -1342,7 +1363,10 @@ namespace SolvoRio.DBSync_Tools.EMS_Module
             {
                 if (General_Class.Check_Field_Exist(_DBLayer.DBConnect, _Value.Table_Name, _Value.Column_Name) == false)
                 {
-                    _DBLayer.DBConnect.DBExecuteNonQuery(_Value.Query);
+                    if (_DBLayer.DBConnect.DBExecuteNonQuery(_Value.Query) == false)
+                    {
+                        throw new Exception("Not applied : " + _Value.Query);
+                    }
 
                     sLog_Text = string.Format("----> {0} - Add {1} Patch Applied ",
                                                                                        _Value.Table_Name, _Value.Column_Name);
@@ -1370,7 +1394,10 @@ namespace SolvoRio.DBSync_Tools.EMS_Module
             {
                 if (General_Class.Check_Field_Exist(_DBLayer.DBConnect, _Value.Table_Name, _Value.Column_Name) == true)
                 {
-                    _DBLayer.DBConnect.DBExecuteNonQuery(_Value.Query);
+                    if (_DBLayer.DBConnect.DBExecuteNonQuery(_Value.Query) == false)
+                    {
+                        throw new Exception("Not applied : " + _Value.Query);
+                    }
 
                     sLog_Text = string.Format("----> {0} - Rename {1} Applied ",
                                                                                        _Value.Table_Name, _Value.Column_Name);
@@ -1399,7 +1426,10 @@ namespace SolvoRio.DBSync_Tools.EMS_Module
             {
                 if (General_Class.Check_Field_Exist(_DBLayer.DBConnect, _Value.Table_Name, _Value.Column_Name) == true)
                 {
-                    _DBLayer.DBConnect.DBExecuteNonQuery(_Value.Query);
+                    if (_DBLayer.DBConnect.DBExecuteNonQuery(_Value.Query) == false)
+                    {
+                        throw new Exception("Not applied : " + _Value.Query);
+                    }
 
                     sLog_Text = string.Format("----> {0} - Alter Size {1}  ",
                                                             _Value.Table_Name, _Value.Column_Name);

@@ -82,6 +82,34 @@ namespace SolvoRio.DBSync_Tools.EMS_Module
         }
 
         /// <summary>
+        /// True only where the column exists with that data type, such as "datetime"; a query
+        /// failure answers false.
+        /// </summary>
+        public bool Check_Field_Type(SolvoRio.Library.DBLayer.DBLayer_Connection DBConnect,
+    string sTable_Name, string sField_Name, string sField_Type)
+        {
+            bool Check_Field_Type = false;
+
+            try
+            {
+                using (System.Data.SqlClient.SqlCommand command = new System.Data.SqlClient.SqlCommand(
+                    "SELECT column_name FROM information_schema.columns WHERE table_name = @Table_Name" +
+                    " AND column_name = @Field_Name AND data_type = @Field_Type", DBConnect.MSSQLConnection))
+                {
+                    command.Parameters.AddWithValue("@Table_Name", sTable_Name);
+                    command.Parameters.AddWithValue("@Field_Name", sField_Name);
+                    command.Parameters.AddWithValue("@Field_Type", sField_Type);
+                    Check_Field_Type = command.ExecuteScalar() != null;
+                }
+            }
+            catch (Exception)
+            {
+                Check_Field_Type = false;
+            }
+            return Check_Field_Type;
+        }
+
+        /// <summary>
         /// A table counts as existing only if information_schema lists at least one column for it,
         /// so the check follows the connection's current database.
         /// </summary>

@@ -158,10 +158,11 @@ namespace SolvoRio.DBSync_Tools.EMS_Module
                 case "Journey_PortOpr":
                     _SQL = "CREATE TABLE Journey_PortOpr" + ZenneVex.EMS_DBTables.Table_Structure.Journey_PortOpr;
                     break;
-                // An empty table name matches this case and returns a full CREATE statement, not
-                // an empty string.
-                case "":
-                    _SQL = "CREATE TABLE " + ZenneVex.EMS_DBTables.Table_Structure.NilCargo_JourneySCN;
+                case "NilCargo_JourneySCN":
+                    _SQL = "CREATE TABLE NilCargo_JourneySCN" + ZenneVex.EMS_DBTables.Table_Structure.NilCargo_JourneySCN;
+                    break;
+                case "NilCargo_Resp":
+                    _SQL = "CREATE TABLE NilCargo_Resp" + ZenneVex.EMS_DBTables.Table_Structure.NilCargo_Resp;
                     break;
                 case "TradeDoc_Response":
                     _SQL = "CREATE TABLE TradeDoc_Response" + ZenneVex.EMS_DBTables.Table_Structure.TradeDoc_RespHeader;

@@ -29,8 +29,8 @@ namespace SolvoRio.ZenneVex.EMS_DBTables
         public const string MFTAmend_Header = "MFTAmend_Header";
         public const string Journey_PortOpr = "Journey_PortOpr";
 
-        public const string NilCargo_JourneySCN = "";
-        public const string NilCargo_Resp = "";
+        public const string NilCargo_JourneySCN = "NilCargo_JourneySCN";
+        public const string NilCargo_Resp = "NilCargo_Resp";
 
         /// <summary>
         /// The Table_Structure layout for this table is called TradeDoc_RespHeader, not
