@@ -29,7 +29,14 @@ namespace DBSync_Tests
         [Test]
         public void Create_HistoryTrx_Makes_Each_His_Table_With_The_Live_Columns()
         {
-            Db.Execute("TableDB", "INSERT INTO System_Link (Section, History_DB) VALUES (@p0, @p1)", "uCustomsFF", Db.HistoryDB);
+            // A history database that will not open counts as an error.
+            Db.Execute("TableDB", "INSERT INTO System_Link (Section, History_DB) VALUES (@p0, @p1)", "uCustomsFF", "NoFolder/HistoryDB");
+            using (Create_SQLTable form = new Create_SQLTable())
+            {
+                Call(form, "Begin_CreateSQLTable");
+                Assert.AreEqual(1, Field<int>(form, "iFailed"));
+            }
+            Db.Execute("TableDB", "UPDATE System_Link SET History_DB = @p0", Db.HistoryDB);
             using (Create_SQLTable form = new Create_SQLTable())
             {
                 Call(form, "Begin_CreateSQLTable");

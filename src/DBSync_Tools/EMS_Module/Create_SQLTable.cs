@@ -137,6 +137,7 @@ namespace SolvoRio.DBSync_Tools.EMS_Module
             b = this.Trx_DBConnect.Open_DBConnection("SystemDB");
             if (!b)
             {
+                iFailed++;
                 UpdateUI("Failed to open Working DB connection");
             }
             else
@@ -151,9 +152,10 @@ namespace SolvoRio.DBSync_Tools.EMS_Module
 
                 UpdateUI("+++++++++++++++++++++++++++++++++++++");
 
-                // Only the working connection is closed here; closing happens only on the branch
-                // where it was opened.
+                // Both connections are closed here; closing happens only on the branch where they
+                // were opened.
                 Trx_DBConnect.MSSQLConnection.Close();
+                Table_DBConnect.MSSQLConnection.Close();
             }
         }
 
@@ -178,7 +180,12 @@ namespace SolvoRio.DBSync_Tools.EMS_Module
             // Points DBV.DBConnect at the history database; the tables below are created through
             // that connection, not through Trx_DBConnect.
             bool b = SolvoRio.CALVIVIO.ServerAccess.History_TrxTable(RA_Obj, ref DBV);
-            if (!b) { return; }
+            if (!b)
+            {
+                iFailed++;
+                UpdateUI("Failed to open History DB connection");
+                return;
+            }
 
             #region Create History Trx
             // Each call counts once toward iSuccess or iFailed, so one run of this method adds up
@@ -201,6 +208,7 @@ namespace SolvoRio.DBSync_Tools.EMS_Module
             Create_HistoryTables("HisHseTradeDoc_RespTrx", DBV.DBConnect, Trx_DBConnect);
             Create_HistoryTables("HisHseTradeDoc_Send", DBV.DBConnect, Trx_DBConnect);
             #endregion
+            DBV.DBConnect.MSSQLConnection.Close();
         }
 
         /// <summary>
@@ -227,7 +235,10 @@ namespace SolvoRio.DBSync_Tools.EMS_Module
                     // Each '#' in the stored script becomes the working database's name, letting
                     // the history DDL refer to the working database by name.
                     SQLstr = SQLstr.Replace("#", _TrxConnect.MSSQLConnection.Database);
-                    _DBConnect.DBExecuteNonQuery(SQLstr);
+                    if (_DBConnect.DBExecuteNonQuery(SQLstr) == false)
+                    {
+                        throw new Exception("Not applied : " + SQLstr);
+                    }
                     UpdateUI(string.Format("--------> Creating : {0} Applied", sTable_Name));
                 }
                 iSuccess++;

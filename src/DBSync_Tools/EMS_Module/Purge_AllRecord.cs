@@ -22,7 +22,7 @@ namespace SolvoRio.DBSync_Tools.EMS_Module
         DBLayer_Connection Trx_DBConnect = new DBLayer_Connection();
         /// <summary>
         /// Reset at the start of each purge run; iFailed drives the warning versus information box
-        /// at the end, but nothing in this file ever increments either counter.
+        /// at the end, and counts a working database that will not open.
         /// </summary>
         int iSuccess = 0;
         int iFailed = 0;
@@ -167,11 +167,11 @@ namespace SolvoRio.DBSync_Tools.EMS_Module
             iSuccess = 0;
             iFailed = 0;
 
-            // On a failed open nothing is deleted and no error is counted, so the final message
-            // still reports 0 errors.
+            // On a failed open nothing is deleted and the error is counted for the final message.
             DBConnected = Trx_DBConnect.Open_DBConnection("SystemDB");
             if (!DBConnected)
             {
+                iFailed++;
                 UpdateUI("Failed to open Working DB connection");
             }
             else
