@@ -39,18 +39,18 @@ namespace SolvoRio.DBSync_Tools.EMS_Module
         {
             InitializeComponent();
 
-            string s_Product = "";
-            string s_Version = "";
-            String s_Release = "";
-            string s_Dev = "";
-            string s_LogSource = "";
+            string s_Major = "";
+            string s_Minor = "";
+            String s_Build = "";
+            string s_Revision = "";
+            string s_Error = "";
 
-            // GetFileVersion fills the four version parts for the window title. s_LogSource is
+            // GetFileVersion fills the four version parts for the window title. s_Error is
             // filled but not used.
             General_Class.GetFileVersion(Application.StartupPath + "\\SolvoRio.CE_EMS.DB_Sync.DLL",
-                                         ref s_Product, ref s_Version, ref s_Release, ref s_Dev, ref s_LogSource);
+                                         ref s_Major, ref s_Minor, ref s_Build, ref s_Revision, ref s_Error);
 
-            this.Text = string.Format("Database Syncronization Tools {0}.{1}.{2}.{3}", s_Product, s_Version, s_Release, s_Dev);
+            this.Text = string.Format("Database Syncronization Tools {0}.{1}.{2}.{3}", s_Major, s_Minor, s_Build, s_Revision);
         }
 
 
@@ -64,16 +64,16 @@ namespace SolvoRio.DBSync_Tools.EMS_Module
             lMustRun_DBSync = lHomeScreen;
             InitializeComponent();
 
-            string s_Product = "";
-            string s_Version = "";
-            String s_Release = "";
-            string s_Dev = "";
-            string s_LogSource = "";
+            string s_Major = "";
+            string s_Minor = "";
+            String s_Build = "";
+            string s_Revision = "";
+            string s_Error = "";
 
             General_Class.GetFileVersion(Application.StartupPath + "\\SolvoRio.CE_EMS.DB_Sync.DLL",
-                                         ref s_Product, ref s_Version, ref s_Release, ref s_Dev, ref s_LogSource);
+                                         ref s_Major, ref s_Minor, ref s_Build, ref s_Revision, ref s_Error);
 
-            this.Text = string.Format("Database Syncronization Tools {0}.{1}.{2}.{3}", s_Product, s_Version, s_Release, s_Dev);
+            this.Text = string.Format("Database Syncronization Tools {0}.{1}.{2}.{3}", s_Major, s_Minor, s_Build, s_Revision);
         }
 
         void Database_Sync_Load(object sender, EventArgs e)

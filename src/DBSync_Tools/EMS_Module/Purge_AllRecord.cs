@@ -35,14 +35,14 @@ namespace SolvoRio.DBSync_Tools.EMS_Module
         {
             InitializeComponent();
 
-            string sVersion = "";
-            string sBuildNumber = "";
-            string sBuildDate = "";
-            string sOriginalFileName = "";
-            string sCompany = "";
+            string sMajor = "";
+            string sMinor = "";
+            string sBuild = "";
+            string sRevision = "";
+            string sError = "";
 
-            General_Class.GetFileVersion(Application.StartupPath + "\\" + "SolvoRio.CE_EMS.DB_Sync.DLL", ref sVersion, ref sBuildNumber, ref sBuildDate, ref sOriginalFileName, ref sCompany);
-            this.Text = string.Format("Database Syncronization Tools {0}.{1}.{2}.{3}", sVersion, sBuildNumber, sBuildDate, sOriginalFileName);
+            General_Class.GetFileVersion(Application.StartupPath + "\\" + "SolvoRio.CE_EMS.DB_Sync.DLL", ref sMajor, ref sMinor, ref sBuild, ref sRevision, ref sError);
+            this.Text = string.Format("Database Syncronization Tools {0}.{1}.{2}.{3}", sMajor, sMinor, sBuild, sRevision);
         }
 
         public Purge_AllRecord(bool lHomeScreen)
@@ -52,14 +52,14 @@ namespace SolvoRio.DBSync_Tools.EMS_Module
             lMustRun_DBSync = lHomeScreen;
             InitializeComponent();
 
-            string sVersion = "";
-            string sBuildNumber = "";
-            string sBuildDate = "";
-            string sOriginalFileName = "";
-            string sCompany = "";
+            string sMajor = "";
+            string sMinor = "";
+            string sBuild = "";
+            string sRevision = "";
+            string sError = "";
 
-            General_Class.GetFileVersion(Application.StartupPath + "\\" + "SolvoRio.CE_EMS.DB_Sync.DLL", ref sVersion, ref sBuildNumber, ref sBuildDate, ref sOriginalFileName, ref sCompany);
-            this.Text = string.Format("Database Syncronization Tools {0}.{1}.{2}.{3}", sVersion, sBuildNumber, sBuildDate, sOriginalFileName);
+            General_Class.GetFileVersion(Application.StartupPath + "\\" + "SolvoRio.CE_EMS.DB_Sync.DLL", ref sMajor, ref sMinor, ref sBuild, ref sRevision, ref sError);
+            this.Text = string.Format("Database Syncronization Tools {0}.{1}.{2}.{3}", sMajor, sMinor, sBuild, sRevision);
         }
 
         #endregion
