@@ -61,7 +61,7 @@ namespace SolvoRio.DBSync_Tools.EMS_Module
             this.Text = string.Format("Database Syncronization Tools {0}.{1}.{2}.{3}", strMajor, strMinor, strBuild, strRevision);
         }
 
-        private void Database_Sync_Load(object sender, EventArgs e)
+        private void Create_SQLTable_Load(object sender, EventArgs e)
         {
             if (lMustRun_DBSync)
             {
@@ -337,7 +337,7 @@ namespace SolvoRio.DBSync_Tools.EMS_Module
             this.Name = "Create_SQLTable";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Database Syncronization Tools";
-            this.Load += new System.EventHandler(this.Database_Sync_Load);
+            this.Load += new System.EventHandler(this.Create_SQLTable_Load);
             ((System.ComponentModel.ISupportInitialize)(this.groupControl1)).EndInit();
             this.groupControl1.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.groupControl_State)).EndInit();

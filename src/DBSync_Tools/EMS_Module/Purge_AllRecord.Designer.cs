@@ -103,7 +103,7 @@ namespace SolvoRio.DBSync_Tools.EMS_Module
             this.Name = "Purge_AllRecord";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Database Syncronization Tools";
-            this.Load += new System.EventHandler(this.Database_Sync_Load);
+            this.Load += new System.EventHandler(this.Purge_AllRecord_Load);
             ((System.ComponentModel.ISupportInitialize)(this.groupControl1)).EndInit();
             this.groupControl1.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.groupControl_State)).EndInit();

@@ -69,7 +69,7 @@ namespace SolvoRio.DBSync_Tools.EMS_Module
         /// The designer sets ControlBox to false, so Exit is the only close path; disabling it here
         /// forces the user through the PIN step first.
         /// </summary>
-        private void Database_Sync_Load(object sender, EventArgs e)
+        private void Purge_AllRecord_Load(object sender, EventArgs e)
         {
             if (lMustRun_DBSync)
             {
