@@ -14,11 +14,7 @@ namespace SolvoRio.RA_DBSync
         /// </summary>
         public static string History_Value(string _TableName)
         {
-            string _Result = "";
-
-            _Result = FF_SQLDB_History(_TableName);
-
-            return _Result;
+            return FF_SQLDB_History(_TableName);
         }
 
         /// <summary>

@@ -130,12 +130,12 @@ namespace SolvoRio.DBSync_Tools.EMS_Module
 
         private void Begin_CreateSQLTable()
         {
-            bool b = false;
+            bool lConn = false;
             iSuccess = 0;
             iFailed = 0;
 
-            b = this.Trx_DBConnect.Open_DBConnection("SystemDB");
-            if (!b)
+            lConn = this.Trx_DBConnect.Open_DBConnection("SystemDB");
+            if (!lConn)
             {
                 iFailed++;
                 UpdateUI("Failed to open Working DB connection");
@@ -146,7 +146,7 @@ namespace SolvoRio.DBSync_Tools.EMS_Module
 
                 // The result of opening TableDB is not checked; a failed open surfaces only
                 // through the lookup in CreateNew_WorkTables.
-                b = this.Table_DBConnect.Open_DBConnection("TableDB");
+                this.Table_DBConnect.Open_DBConnection("TableDB");
 
                 CreateNew_WorkTables();
 
@@ -179,8 +179,7 @@ namespace SolvoRio.DBSync_Tools.EMS_Module
 
             // Points DBV.DBConnect at the history database; the tables below are created through
             // that connection, not through Trx_DBConnect.
-            bool b = SolvoRio.CALVIVIO.ServerAccess.History_TrxTable(RA_Obj, ref DBV);
-            if (!b)
+            if (!SolvoRio.CALVIVIO.ServerAccess.History_TrxTable(RA_Obj, ref DBV))
             {
                 iFailed++;
                 UpdateUI("Failed to open History DB connection");

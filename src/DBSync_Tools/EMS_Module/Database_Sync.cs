@@ -167,7 +167,6 @@ namespace SolvoRio.DBSync_Tools.EMS_Module
 
 
             RA_DBSync.Sync_Value Sync_Value;
-            Sync_Value = new RA_DBSync.Sync_Value();
 
             string sTable_Name = "";
 
@@ -529,7 +528,6 @@ namespace SolvoRio.DBSync_Tools.EMS_Module
 
             // DB/Table Sync
             SolvoRio.RA_DBSync.Sync_Value Sync_Value;
-            Sync_Value = new RA_DBSync.Sync_Value();
 
             string sTable_Name = "";
 
@@ -748,7 +746,6 @@ namespace SolvoRio.DBSync_Tools.EMS_Module
 
             // DB/Table Sync            
             SolvoRio.RA_DBSync.Sync_Value Sync_Value;
-            Sync_Value = new RA_DBSync.Sync_Value();
 
             RA_SyncTable Table_RA;
             Table_RA = new RA_SyncTable();
@@ -1038,8 +1035,6 @@ namespace SolvoRio.DBSync_Tools.EMS_Module
         #region Update_DLLVersion()
         public bool Update_DLLVersion()
         {
-            bool lExec = false;
-
             // The SystemDB connection is opened again here even though Begin_Syncronization opened
             // it already, because this method is public and can also be called on its own. It
             // returns false without touching the profile when the connection cannot be opened.
@@ -1072,9 +1067,7 @@ namespace SolvoRio.DBSync_Tools.EMS_Module
 
             // The result of the update is returned to the caller but is not added to iSuccess or
             // iFailed, so a failed version stamp does not show up in the error count.
-            lExec = Trx_DBConnect.DBExecuteNonQuery(sSql_);
-
-            return lExec;
+            return Trx_DBConnect.DBExecuteNonQuery(sSql_);
         }
         #endregion
 

@@ -38,7 +38,7 @@ namespace SolvoRio.DBSync_Tools.EMS_Module
             }
             catch (Exception ex)
             {
-                errmsg = ex.Message.ToString();
+                errmsg = ex.Message;
             }
         }
 

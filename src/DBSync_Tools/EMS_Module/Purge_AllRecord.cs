@@ -216,40 +216,28 @@ namespace SolvoRio.DBSync_Tools.EMS_Module
         /// </summary>
         private void PurgeRecords_EMS_FF()
         {
-            string SQLString = "";
-            SQLString = RA_TableName.uCustomsHse.HouseDoc_Trx.Header_Trx;
-            DeleteRecord(SQLString);
+            DeleteRecord(RA_TableName.uCustomsHse.HouseDoc_Trx.Header_Trx);
 
-            SQLString = RA_TableName.uCustomsHse.HouseDoc_Trx.Job_Trader;
-            DeleteRecord(SQLString);
+            DeleteRecord(RA_TableName.uCustomsHse.HouseDoc_Trx.Job_Trader);
 
-            SQLString = RA_TableName.uCustomsHse.HouseDoc_Trx.Cargo_Shipment;
-            DeleteRecord(SQLString);
+            DeleteRecord(RA_TableName.uCustomsHse.HouseDoc_Trx.Cargo_Shipment);
 
-            SQLString = RA_TableName.uCustomsHse.HouseDoc_Trx.Item_CargoItem;
-            DeleteRecord(SQLString);
+            DeleteRecord(RA_TableName.uCustomsHse.HouseDoc_Trx.Item_CargoItem);
 
-            SQLString = RA_TableName.uCustomsHse.HouseDoc_Trx.Item_Container;
-            DeleteRecord(SQLString);
+            DeleteRecord(RA_TableName.uCustomsHse.HouseDoc_Trx.Item_Container);
 
-            SQLString = RA_TableName.uCustomsHse.HouseDoc_Trx.Item_Vehicle;
-            DeleteRecord(SQLString);
+            DeleteRecord(RA_TableName.uCustomsHse.HouseDoc_Trx.Item_Vehicle);
 
-            SQLString = RA_TableName.uCustomsHse.HouseDoc_Trx.Item_DG;
-            DeleteRecord(SQLString);
+            DeleteRecord(RA_TableName.uCustomsHse.HouseDoc_Trx.Item_DG);
 
 
-            SQLString = RA_TableName.EMS_House.ResponseTrx.Send_Log;
-            DeleteRecord(SQLString);
+            DeleteRecord(RA_TableName.EMS_House.ResponseTrx.Send_Log);
 
-            SQLString = RA_TableName.uCustomsHse.House_MFT.MFT_Header;
-            DeleteRecord(SQLString);
+            DeleteRecord(RA_TableName.uCustomsHse.House_MFT.MFT_Header);
 
-            SQLString = RA_TableName.uCustomsHse.House_MFT.S_Agent;
-            DeleteRecord(SQLString);
+            DeleteRecord(RA_TableName.uCustomsHse.House_MFT.S_Agent);
 
-            SQLString = RA_TableName.uCustomsHse.House_MFT.Journey_SCN;
-            DeleteRecord(SQLString);
+            DeleteRecord(RA_TableName.uCustomsHse.House_MFT.Journey_SCN);
         }
 
         #endregion /// Functions
