@@ -26,12 +26,12 @@ namespace SolvoRio.DBSync_Tools.EMS_Module
             new SolvoRio.Library.DBLayer.DBLayer_Connection();
         private SolvoRio.Library.DBLayer.DBLayer_Connection Table_DBConnect =
             new SolvoRio.Library.DBLayer.DBLayer_Connection();
-        private int iSuccess = 0;
-        private int iFailed = 0;
         /// <summary>
         /// Both counters are reset at the start of every run, so each run reports only its own
         /// results.
         /// </summary>
+        private int iSuccess = 0;
+        private int iFailed = 0;
         public bool lCheck_Remark = false;
         private bool lMustRun_DBSync = false;
         private System.ComponentModel.IContainer components = null;

@@ -116,7 +116,7 @@ namespace SolvoRio.DBSync_Tools.EMS_Module
         public bool Check_Table_Exist(SolvoRio.Library.DBLayer.DBLayer_Connection DBConnect,
          string sTable_Name)
         {
-            bool Check_Field_Exist = false;
+            bool Check_Table_Exist = false;
             System.Data.DataSet sSet = new System.Data.DataSet();
             System.Text.StringBuilder sqlstr = new System.Text.StringBuilder();
 
@@ -130,7 +130,7 @@ namespace SolvoRio.DBSync_Tools.EMS_Module
                 DBConnect.GetTableRecords("TABLE_CHECK", sqlstr.ToString(), ref sSet);
                 if (sSet.Tables["TABLE_CHECK"].Rows.Count > 0)
                 {
-                    Check_Field_Exist = true;
+                    Check_Table_Exist = true;
                 }
                 else
                 {
@@ -138,9 +138,9 @@ namespace SolvoRio.DBSync_Tools.EMS_Module
             }
             catch (Exception)
             {
-                Check_Field_Exist = false;
+                Check_Table_Exist = false;
             }
-            return Check_Field_Exist;
+            return Check_Table_Exist;
         }
 
         public bool Check_Record_Exist(SolvoRio.Library.DBLayer.DBLayer_Connection DBConnect,
