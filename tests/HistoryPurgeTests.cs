@@ -72,7 +72,7 @@ namespace DBSync_Tests
             using (Purge_AllRecord form = new Purge_AllRecord())
             {
                 Call(form, "Begin_PurgeAll");
-                Assert.AreEqual(11, Log(form).Count(l => l.Contains("--------> Delete :")));
+                Assert.AreEqual(HouseTables.Length, Log(form).Count(l => l.Contains("--------> Delete :")));
             }
             foreach (string table in HouseTables)
                 Assert.AreEqual(0, Db.Query("SystemDB", "SELECT * FROM " + table).Count, table);
